@@ -1,0 +1,11 @@
+public class ActivityNoticeBox : UIBoxBase
+{
+	public static ActivityNoticeBox Instance;
+	
+	public bool isNeedToShow;
+	
+	void Awake()
+	{
+		Instance = this;
+	}
+}

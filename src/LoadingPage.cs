@@ -1,0 +1,4 @@
+public class LoadingPage
+{
+	public static bool ShowChangWanGiftState;
+}
