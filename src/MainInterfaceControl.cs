@@ -132,12 +132,10 @@ public class MainInterfaceControl : UIBoxBase
 		{
 			UIController.Instance.Show(UIBoxType.QuitGameBox);
 		}
-		UIController.Instance.Show(UIBoxType.QuitGameBox);
 	}
 	#region button clicked
 	/// <summary>
-	/// Slides the buttons back in without resetting their start positions. The top buttons stop at
-	/// y 340 here, but at y 350 in Show.
+	/// Slides the buttons back in without resetting their start positions.
 	/// </summary>
 	public void ShowButton(bool palyStartGameSound = true)
 	{
@@ -145,8 +143,8 @@ public class MainInterfaceControl : UIBoxBase
 		{
 			float _playTime = 0.5f;		
 			HOTween.To(StartGame,_playTime,new TweenParms().Prop("localPosition",new Vector3(0,-300,0)).Ease(EaseType.EaseOutElastic));
-			HOTween.To(SettingBt,_playTime,new TweenParms().Prop("localPosition",new Vector3(195,340,0)).Ease(EaseType.EaseOutElastic));
-			HOTween.To(ComplainBt,_playTime,new TweenParms().Prop("localPosition",new Vector3(-190,340,0)).Ease(EaseType.EaseOutElastic));
+			HOTween.To(SettingBt,_playTime,new TweenParms().Prop("localPosition",new Vector3(195,350,0)).Ease(EaseType.EaseOutElastic));
+			HOTween.To(ComplainBt,_playTime,new TweenParms().Prop("localPosition",new Vector3(-190,350,0)).Ease(EaseType.EaseOutElastic));
 			HOTween.To(NewActivityBt,_playTime,new TweenParms().Prop("localPosition",new Vector3(-165,-320,0)).Ease(EaseType.EaseOutElastic));
 			HOTween.To(ActivityCenterBt,_playTime,new TweenParms().Prop("localPosition",new Vector3(172,-312,0)).Ease(EaseType.EaseOutElastic).OnComplete(ShowCall));
 			
@@ -155,8 +153,8 @@ public class MainInterfaceControl : UIBoxBase
 		{
 			float _playTime = 0.3f;
 			HOTween.To(StartGame,_playTime,new TweenParms().Prop("localPosition",new Vector3(0,-300,0)));
-			HOTween.To(SettingBt,_playTime,new TweenParms().Prop("localPosition",new Vector3(195,340,0)));	
-			HOTween.To(ComplainBt,_playTime,new TweenParms().Prop("localPosition",new Vector3(-190,340,0)));
+			HOTween.To(SettingBt,_playTime,new TweenParms().Prop("localPosition",new Vector3(195,350,0)));	
+			HOTween.To(ComplainBt,_playTime,new TweenParms().Prop("localPosition",new Vector3(-190,350,0)));
 			HOTween.To(NewActivityBt,_playTime,new TweenParms().Prop("localPosition",new Vector3(-165,-320,0)));
 			HOTween.To(ActivityCenterBt,_playTime,new TweenParms().Prop("localPosition",new Vector3(172,-312,0)).OnComplete(ShowCall));
 		}
