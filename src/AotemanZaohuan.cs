@@ -32,7 +32,7 @@ public class AotemanZaohuan : MonoBehaviour
 		PayBtText.text = PayData.Instance.GetPayBtName(PayItemType.AoteZaoHuan);
 	}
 	
-	public void Show(int modleId)
+	public void Show(int modelId)
 	{
 		AudioManger.Instance.PlaySound(AudioManger.SoundName.CashMachine);
 		UIController.Instance.curBoxType = UIBoxType.AotemanZaohuan;
@@ -41,7 +41,7 @@ public class AotemanZaohuan : MonoBehaviour
 		// the top and leaves through the bottom.
 		transform.localPosition = hidePos;
 		
-		InitData(modleId);
+		InitData(modelId);
 		gameObject.SetActive(true);
 		
 		// Passes playTime before the quality branch below changes it, so the dark background uses

@@ -137,7 +137,7 @@ public class MainInterfaceControl : UIBoxBase
 	/// <summary>
 	/// Slides the buttons back in without resetting their start positions.
 	/// </summary>
-	public void ShowButton(bool palyStartGameSound = true)
+	public void ShowButton(bool playStartGameSound = true)
 	{
 		if(QualitySetting.IsHighQuality)
 		{
@@ -160,7 +160,7 @@ public class MainInterfaceControl : UIBoxBase
 		}
 		
 		if(playMusicAndSound){
-			if(palyStartGameSound){//启动界面播放
+			if(playStartGameSound){//启动界面播放
 				AudioManger.Instance.PlaySound(AudioManger.SoundName.StartGame);
 				// Music waits 3.5 seconds, the length of the start voice clip, so the two do not
 				// overlap.
