@@ -54,7 +54,7 @@ public class MainInterfaceControl : UIBoxBase
 			HOTween.To(SettingBt,_playTime,new TweenParms().Prop("localPosition",new Vector3(195,350,0)).Ease(EaseType.EaseOutElastic));
 			HOTween.To(NewActivityBt,_playTime,new TweenParms().Prop("localPosition",new Vector3(-165,-320,0)).Ease(EaseType.EaseOutElastic));
 			HOTween.To(ActivityCenterBt,_playTime,new TweenParms().Prop("localPosition",new Vector3(172,-312,0)).Ease(EaseType.EaseOutElastic));
-			HOTween.To(InterfaceCover,_playTime,new TweenParms().Prop("localScale",new Vector3(1,1,1)).Ease(EaseType.EaseOutElastic,0.5f).OnComplete(ShowCall));
+			HOTween.To(InterfaceCover,_playTime,new TweenParms().Prop("localScale",Vector3.one).Ease(EaseType.EaseOutElastic,0.5f).OnComplete(ShowCall));
 			
 		}
 		else{
@@ -103,7 +103,7 @@ public class MainInterfaceControl : UIBoxBase
 			HOTween.To(ActivityCenterBt,_playTime,new TweenParms().Prop("localPosition",new Vector3(365,-312,0)));
 			// The cover shrinks in 0.2s, faster than the 0.5s button tweens, so HideCall can
 			// deactivate the object before the buttons finish moving.
-			HOTween.To(InterfaceCover,0.2f,new TweenParms().Prop("localScale",new Vector3(0,0,0)).OnComplete(HideCall));
+			HOTween.To(InterfaceCover,0.2f,new TweenParms().Prop("localScale",Vector3.zero).OnComplete(HideCall));
 		}
 		else
 		{
