@@ -26,22 +26,19 @@ public class SigninRewardData : IData
 	
 	public int[] GetSigninRewardType(int id)
 	{
-		string type = GetProperty("RewardType", id);
 		// Splits the stored RewardType value on '|' into one int per reward; entries line up by
 		// index with RewardCount and IconName for the same id.
-		return ConvertTool.StringToAnyTypeArray<int>(type, '|');
+		return ConvertTool.StringToAnyTypeArray<int>(GetProperty("RewardType", id), '|');
 	}
 	
 	public int[] GetSigninRewardCount(int id)
 	{
-		string type = GetProperty("RewardCount", id);
-		return ConvertTool.StringToAnyTypeArray<int>(type, '|');
+		return ConvertTool.StringToAnyTypeArray<int>(GetProperty("RewardCount", id), '|');
 	}
 	
 	public string[] GetIconName(int id)
 	{
-		string type = GetProperty("IconName", id);
-		return ConvertTool.StringToAnyTypeArray<string>(type, '|');
+		return ConvertTool.StringToAnyTypeArray<string>(GetProperty("IconName", id), '|');
 	}
 	
 	public string GetNote(int id)
